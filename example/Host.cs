@@ -14,7 +14,17 @@ public static class Host
 	{
 		Start();
 		string line;
-		while (!Engine.quit && (line = Console.ReadLine()) != null) Do(line);
+		while (!Engine.quit && (line = Console.ReadLine()) != null)
+		{
+			try
+			{
+				Do(line);
+			}
+			catch (Exception)
+			{
+				Console.WriteLine("cannot do: " + line);
+			}
+		}
 	}
 
 	public static void Start() => Engine.Start(Build);
@@ -42,10 +52,11 @@ public static class Host
 				break;
 			case "key": Input.keys.Add(w[1].ToLower()); break;
 			case "drag":
+				Vector3 by = new Vector3(Number(w[1]), Number(w[2]), 0);
 				Input.mouseDown = Input.mouseHeld = true;
 				Input.mousePosition = new Vector3(Screen.width / 2, Screen.height / 2, 0);
 				Engine.Frame();
-				Input.mousePosition = Input.mousePosition + new Vector3(Number(w[1]), Number(w[2]), 0);
+				Input.mousePosition = Input.mousePosition + by;
 				Engine.Frame();
 				Input.mouseHeld = false;
 				break;
@@ -104,8 +115,7 @@ public static class Host
 		GameObject pause = Make("PausePanel", null, null, false), over = Make("GameOverPanel", null, null, false);
 		GameObject dialog = Make("DialogBoxPanel", null, null, false), startDinos = Make("OnStartDinos", null, null, false);
 
-		string[] gunNames = { "Shotgun", "AK47", "Sniper" };
-		GameObject[] guns = gunNames.Select(n => Make(n, null, "gun", n == "Sniper")).ToArray();
+		GameObject[] guns = new[] { "Shotgun", "AK47", "Sniper" }.Select(n => Make(n, null, "gun", n == "Sniper")).ToArray();
 		foreach (GameObject gun in guns) Make(gun.name + "_Anim", gun).AddComponent<Animation>();
 		GameObject[] images = new[] { "shotgunImage", "ak47Image", "sniperImage" }.Select(n => Make(n, weapons, "gunImage", n == "sniperImage")).ToArray();
 

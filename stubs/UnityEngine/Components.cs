@@ -47,7 +47,7 @@ namespace UnityEngine
 				if (t > 0 && t < nearest)
 				{
 					nearest = t;
-					hit = new RaycastHit { transform = g.transform, point = ray.origin + ray.direction * t };
+					hit = new RaycastHit { transform = g.transform };
 				}
 			}
 			return hit.transform != null;

@@ -28,6 +28,7 @@ namespace UnityEngine
 			Time.time = 0;
 			Time.timeScale = 1;
 			AudioListener.volume = 1;
+			Screen.orientation = ScreenOrientation.Portrait;
 			Social.localUser = new LocalUser();
 			quit = load = false;
 			build = buildScene;

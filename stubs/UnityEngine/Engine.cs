@@ -70,7 +70,7 @@ namespace UnityEngine
 
 		static IEnumerable<MonoBehaviour> Live() =>
 			scene.ToList().SelectMany(g => g.components.OfType<MonoBehaviour>().ToList())
-				.Where(b => b.enabled && b.gameObject.activeInHierarchy && !b.gameObject.destroyed);
+				.Where(b => b.enabled && b.gameObject.activeInHierarchy);
 	}
 
 	public static class Time

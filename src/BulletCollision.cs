@@ -20,6 +20,8 @@ public class BulletCollision : MonoBehaviour {
 		// Counted on spawn, not on hit, so missed shots also wear down the damage multiplier.
 		damageCounter++;
 		gunPowerLabel=GameObject.Find("gunPower");
+		// Bullets that hit nothing are removed after three seconds.
+		Destroy(this.gameObject,3);
 		
 	}
 	
@@ -150,8 +152,6 @@ public class BulletCollision : MonoBehaviour {
 			
 		}	
 		
-			// Bullets that hit nothing are removed after three seconds.
-			Destroy(this.gameObject,3);
 
 
 	}

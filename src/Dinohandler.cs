@@ -103,7 +103,7 @@ public class Dinohandler : MonoBehaviour
 			
 			
 			// MONSTERS APPERA NOW ON THE BATTELFIELD..!!
-			else if (DinoKilledInlevel > 17)
+			else if (DinoKilledInlevel > 17 && currenLevel < 4)
 			{
 				currenLevel=4;
 				BulletCollision.damageCounter=0;

@@ -24,7 +24,7 @@ public class Health : MonoBehaviour
 		{
 			ScoreInfo = GameObject.Find("ScoreInfo").GetComponent<GUIText>();
 		}
-		catch(UnityException)
+		catch(System.NullReferenceException)
 		{
 			
 			
@@ -43,6 +43,7 @@ public class Health : MonoBehaviour
 	/// <param name="damageValue">Damage value.</param>
 	public void Damage(int damageValue)
 	{
+		if (_currentHealth<=0) return;
 
 		_currentHealth=_currentHealth-damageValue;
 
@@ -65,9 +66,10 @@ public class Health : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Runs on any destruction, including scene reloads, so kills and score can also rise then.
+	/// Runs on any destruction, including scene reloads; only a dino killed by damage counts.
 	/// </summary>
 	void OnDestroy (){
+		if (_currentHealth>0) return;
 		Dinohandler.dinokilled=true;
 		Dinohandler.DinoKilledInlevel +=1;
 		H_DinoKilled +=1;

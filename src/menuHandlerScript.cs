@@ -39,6 +39,7 @@ public class menuHandlerScript : MonoBehaviour
 	/// </summary>
 	void OnPress(bool isPressed)
 	{
+		if (!isPressed) return;
 
 		if (this.name == "noButton")
 		{

@@ -283,6 +283,11 @@ public class JobTests
 		Assert.Equal("The Monster Dinos have raised HELL on Earth, Survive!!!", message.text);
 		Assert.Equal("Dinos Killed : 18", GameObject.Find("DinoKilledInfo").GetComponent<GUIText>().text);
 		Assert.StartsWith("Leve : 4", GameObject.Find("LevelInfo").GetComponent<GUIText>().text);
+		// Three falling in one frame clear the field: a refill, but level 4 does not start again.
+		foreach (GameObject body in GameObject.FindGameObjectsWithTag("Enemy")) body.GetComponent<Health>().Damage(300);
+		string cleared = Do("frames 15");
+		Assert.False(cleared.Contains("achievement: ACHIEVEMENT_ID_4") || cleared.Contains("audio: levelChange"));
+		Assert.Equal(3, GameObject.FindGameObjectsWithTag("Enemy").Length);
 		while (Dinohandler.DinoKilledInlevel < 30)
 		{
 			Assert.DoesNotContain("achievement: ACHIEVEMENT_ID_5", KillOne());
@@ -307,9 +312,11 @@ public class JobTests
 		Assert.True(Shown("GameOverPanel") && !Shown("GamePlayPanel"));
 		Do("key Escape");
 		Assert.True(Time.timeScale == 1 && !Shown("PausePanel"));
-		Do("press RetryButton", "frames 1");
-		Assert.True(Shown("GamePlayPanel") && !Shown("MainMenuPanel") && !Shown("GameOverPanel"));
+		// The reload destroys the living dinos; they count for no kill or score.
+		Do("press RetryButton");
 		Assert.True(Health.Score == 0 && Dinohandler.currenLevel == 1 && Dinohandler.DinoKilledInlevel == 0);
+		Do("frames 1");
+		Assert.True(Shown("GamePlayPanel") && !Shown("MainMenuPanel") && !Shown("GameOverPanel"));
 		Do("key g", "press MenuButton");
 		Assert.True(Shown("MainMenuPanel") && !Shown("GamePlayPanel"));
 	}

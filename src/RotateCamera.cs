@@ -31,7 +31,7 @@ public class RotateCamera : MonoBehaviour
 			 value =sliderValue*10;
 			 	turnSpeed=6;
 				// Precedence gives 6*v/v + v, i.e. 6 + v; e.g. slider 0.5 gives v 5 and speed 11.
-				turnSpeed =(float)turnSpeed*value/(float)value+value;
+				turnSpeed =turnSpeed*value/value+value;
 				print("New Speed Value "+turnSpeed);
 			}
 		else
@@ -40,7 +40,7 @@ public class RotateCamera : MonoBehaviour
 			 float value1 =1;
 			PlayerPrefs.SetFloat("SliderValue",0.1f);
 			turnSpeed=6;
-			turnSpeed =(float)turnSpeed*value1/(float)value1+value1;
+			turnSpeed =turnSpeed*value1/value1+value1;
 			print("Speed Value "+turnSpeed);
 		}	
 	}

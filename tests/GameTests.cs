@@ -8,12 +8,12 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Each test starts the game as the example does and plays it with the commands a player types.
-public class JobTests
+public class GameTests
 {
 	readonly StringWriter output = new StringWriter();
 	readonly string started;
 
-	public JobTests()
+	public GameTests()
 	{
 		Console.SetOut(output);
 		Host.Start();

@@ -163,8 +163,6 @@ namespace UnityEngine
 		public static int Range(int min, int max) => random.Next(min, max);
 	}
 
-	public class UnityException : Exception { }
-
 	public class SerializeField : Attribute { }
 
 	public class AddComponentMenu : Attribute
